@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace ChartboostSDK {
+	public enum CBClickError {
+		UriInvalid, UriUnrecognized, AgeGateFailure, Internal
+	}
+	
+}
