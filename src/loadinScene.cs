@@ -7,8 +7,8 @@ public class loadinScene : MonoBehaviour
     public bool loading;
     void Start()
     {
-        OurAddController.SendMessage("ShowAdmobBanner", SendMessageOptions.DontRequireReceiver);
-        OurAddController.SendMessage("AdmobInterShow", SendMessageOptions.DontRequireReceiver);
+        OurAddController.SendMessage("_ADBannerShow", SendMessageOptions.DontRequireReceiver);
+        OurAddController.SendMessage("_ADInterstitialShow", SendMessageOptions.DontRequireReceiver);
     }
 
     public void Loadlevel()
