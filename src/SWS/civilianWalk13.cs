@@ -6,12 +6,12 @@ namespace SWS {
         public Boolean run;
         public GameplayUIController _GameplayUI;
         public splineMove _MoveScript;
-        CivilianHealth _HealthScript;
+        CivilianHealth13 _HealthScript;
 		
         void Start () {
             _GameplayUI = GameObject.FindGameObjectWithTag ("GameController").GetComponent<GameplayUIController> ();
             _MoveScript = gameObject.GetComponent<splineMove> ();
-            _HealthScript = gameObject.GetComponent<CivilianHealth> ();
+            _HealthScript = gameObject.GetComponent<CivilianHealth13> ();
         }
 		
         void Update () {
