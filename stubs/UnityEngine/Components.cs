@@ -82,7 +82,6 @@ namespace UnityEngine
     {
         public Collider collider;
         public float distance;
-        public Transform transform { get { return collider.transform; } }
     }
 
     public static class Physics

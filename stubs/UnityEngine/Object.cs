@@ -105,7 +105,6 @@ namespace UnityEngine
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 
         /// <summary>Calls the method, public or not, with no argument or the one value, on every component.</summary>
         public void SendMessage(string methodName, object value, SendMessageOptions options)
