@@ -77,12 +77,12 @@ public class GameplayUIController : MonoBehaviour
 		UIEventListener.Get(OkButton).onClick+=MyClick;
 		
 		
-			// A nonzero DontRepeate flag is cleared and resets LeveltoUnlock to 1, so this reset
-			// runs once for each time the flag is set.
-			if(PlayerPrefs.GetInt("DontRepeate")!=0)
+			// The first gameplay start sets the DontRepeate flag and LeveltoUnlock to 1, so this
+			// runs only once.
+			if(PlayerPrefs.GetInt("DontRepeate")==0)
 			{
 			
-				PlayerPrefs.SetInt("DontRepeate",0);
+				PlayerPrefs.SetInt("DontRepeate",1);
 				
 			    PlayerPrefs.SetInt("LeveltoUnlock",1);
 			}

@@ -199,9 +199,9 @@ public class levelSlectUI : MonoBehaviour
         levelID = PlayerPrefs.GetInt("LeveltoUnlock");
         Debug.Log(PlayerPrefs.GetInt("LeveltoUnlock"));
         
-        if( levelID > 9)
+        if( levelID > 15)
         {
-            levelID = 9;
+            levelID = 15;
 
         }
     

@@ -115,10 +115,10 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void LevelUp_RaisesLeveltoUnlockOnlyWhileNotPastTheLevelWon()
+    public void LeveltoUnlock_SetTo1ByTheFirstStartOnlyAndRaisedWhileNotPastTheLevelWon()
     {
-        PlayerPrefs.SetInt("LeveltoUnlock", 1);
         Level(1);
+        Assert.Equal(1, PlayerPrefs.GetInt("LeveltoUnlock"));
         Do("aim Attacker", "click ShootButton", "wait 4", "click Next_LevelUP");
         Assert.Equal(2, PlayerPrefs.GetInt("LeveltoUnlock"));
 

@@ -117,15 +117,23 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void LevelSelection_ShowsUnlockedLevelsUpToNineOnly()
+    public void LevelSelection_ShowsUnlockedLevelsUpToFifteen()
     {
         PlayerPrefs.SetInt("LeveltoUnlock", 12);
         Open(2);
         Do("click PlayButton");
+        Assert.True(Shown("L10Button"));
+        Assert.False(Shown("Lock10"));
+        Do("click NextLevelPanbel_1");
+        Assert.True(Shown("L12Button"));
+        Assert.False(Shown("L13Button"));
+        Assert.True(Shown("Lock13"));
 
-        Assert.True(Shown("L9Button"));
-        Assert.False(Shown("Lock9"));
-        Assert.False(Shown("L10Button"));
-        Assert.True(Shown("Lock10"));
+        PlayerPrefs.SetInt("LeveltoUnlock", 16);
+        Open(2);
+        Do("click PlayButton", "click NextLevelPanbel_1");
+        Assert.True(Shown("L15Button"));
+        for (int i = 2; i <= 15; i++)
+            Assert.False(Shown("Lock" + i));
     }
 }
