@@ -131,9 +131,12 @@ public class MenuTests : Play
 
         PlayerPrefs.SetInt("LeveltoUnlock", 16);
         Open(2);
-        Do("click PlayButton", "click NextLevelPanbel_1");
-        Assert.True(Shown("L15Button"));
+        Do("click PlayButton");
         for (int i = 2; i <= 15; i++)
+        {
+            if (i == 11) Do("click NextLevelPanbel_1");
+            Assert.True(Shown("L" + i + "Button"));
             Assert.False(Shown("Lock" + i));
+        }
     }
 }
