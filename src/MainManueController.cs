@@ -131,12 +131,11 @@ public class MainManueController : MonoBehaviour
 		// pressed.
 		if(Input.GetKeyDown(KeyCode.Escape)&&Time.timeScale!=0f)
 		{
-		 Time.timeScale=0f;
 		AdsScript.AdsScriptIns._ADInterstitialShow();	
 		
 		if(MainMenuePanel.activeInHierarchy)
 		{
-			
+			Time.timeScale=0f;
 			ButtonPanel.SetActive(false);	
 		
 		

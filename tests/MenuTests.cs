@@ -76,6 +76,18 @@ public class MenuTests : Play
     }
 
     [Fact]
+    public void J05_EscapeOnTheLevelSelection_LeavesTimeRunning_SoTheMenuStillPrompts()
+    {
+        Do("click PlayButton", "key Escape");
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(Shown("ExitWindow"));
+
+        Do("click BackHomeButton", "key Escape");
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(Shown("ExitWindow"));
+    }
+
+    [Fact]
     public void J06_VideoAd_ButtonFollowsReadinessAndShowsTheVideo()
     {
         Advertisement.Ready = false;

@@ -99,16 +99,17 @@ namespace SWS
             }
             clone.rigidbody.useGravity = false;
             Projectile _projectile = clone.GetComponent<Projectile>();
-            // Target is the reference for both the projectile and the re-aim check, for every
-            // shot.
-            _projectile.playerTarget = Target;
+            // The civilian Target before FireCall, PlayerTarget from then on, is the reference for
+            // both the projectile and the re-aim check.
+            GameObject aim = FireCall ? PlayerTarget : Target;
+            _projectile.playerTarget = aim;
             _projectile.damage = 0;
             _projectile.destructionTime = .5f;
-            // For example, with the muzzle at y=2, re-aims only if Target is above y=3 or below
+            // For example, with the muzzle at y=2, re-aims only if the target is above y=3 or below
             // y=1.
-            if (Target.transform.position.y > (clone.transform.position.y * 1.5f) || (Target.transform.position.y * 2f) < clone.transform.position.y)
+            if (aim.transform.position.y > (clone.transform.position.y * 1.5f) || (aim.transform.position.y * 2f) < clone.transform.position.y)
             {
-                clone.transform.LookAt(Target.transform);
+                clone.transform.LookAt(aim.transform);
             }
 
             // Travels at 200 units per second.

@@ -28,10 +28,10 @@ namespace SWS {
 
             Enemies = GameObject.FindGameObjectsWithTag ("Enemy").Length;
             if (Enemies == 0 && reached == false) {
-                _GameplayUI.SendMessage ("LevelFail", SendMessageOptions.DontRequireReceiver);
+                _GameplayUI.SendMessage ("LevelUP", SendMessageOptions.DontRequireReceiver);
             }
             if (Enemies > 0 && reached == true) {
-                _GameplayUI.SendMessage ("LevelUP", SendMessageOptions.DontRequireReceiver);
+                _GameplayUI.SendMessage ("LevelFail", SendMessageOptions.DontRequireReceiver);
             }
             if (Time.timeScale == 1) {
                 timetorun -= Time.deltaTime;
