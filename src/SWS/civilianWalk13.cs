@@ -16,7 +16,7 @@ namespace SWS {
 		
         void Update () {
             
-            if (_GameplayUI.Fire == false) { 
+            if (_GameplayUI.Fire == false && _HealthScript.dead == false) {
                 if (_HealthScript.dead == false && _MoveScript.speed > 0) {
                     animation.Play ("maleWalk");
                 } else if (_HealthScript.dead == false && _MoveScript.speed == 0) {
