@@ -37,11 +37,11 @@ public class Level7GameStatus : MonoBehaviour {
                 case 3:
                     Agents[2].SetActive(true);
                      _TargetStutus.SendMessage("EnemyCreateMethod",SendMessageOptions.DontRequireReceiver);
-                    foreach(GameObject eachgaentgameobject in Agents)
+                    foreach(GameObject agent in Agents)
                     {
-                        if(eachgaentgameobject.activeInHierarchy)
+                        if(agent.activeInHierarchy)
                         {
-                            eachgaentgameobject.SendMessage("RunToProtect",SendMessageOptions.DontRequireReceiver);
+                            agent.SendMessage("RunToProtect",SendMessageOptions.DontRequireReceiver);
                         }
                     }
                     break;
