@@ -154,8 +154,7 @@ public class GameplayUIController : MonoBehaviour
 		
 		// The slider value in 0..1 maps to zoom index 0..6 in tenths. For example, 0.35 gives 3,
 		// and 0.8 gives 8, which is capped at 6.
-		float tempo = ScrollValue.value * 10;
-		int IndexZoom = (int)tempo;
+		int IndexZoom = (int)(ScrollValue.value * 10);
 		if (IndexZoom > 6){IndexZoom = 6;}
 		for (int i = 0; i < (Guns.Length); i++) {
 			Guns[i].IndexZoom = IndexZoom;
