@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class GameplayUIController : MonoBehaviour
 {
-	private AudioSource MainMenuMusic;
+	private AudioSource LevelMusic;
 	public GameObject ShootButton;
 	public GameObject ZoomButton;
 	public GameObject PauseButton;
@@ -48,7 +48,7 @@ public class GameplayUIController : MonoBehaviour
 			
 		_GameManagerScript=GameManager.GetComponent<playerPositionHoldar>();
 	
-		MainMenuMusic = gameObject.GetComponent<AudioSource>();
+		LevelMusic = gameObject.GetComponent<AudioSource>();
 		
 			LevelNumber = PlayerPrefs.GetInt("LevelNumber");
 			
@@ -136,11 +136,11 @@ public class GameplayUIController : MonoBehaviour
 		// so the briefing and the panels are silent.
 		if(PlayerPrefs.GetInt("Music")==0 && Time.timeScale>0.0f) 
 		{
-			if(!MainMenuMusic.isPlaying){MainMenuMusic.Play();}	
+			if(!LevelMusic.isPlaying){LevelMusic.Play();}	
 		}
 		else if(PlayerPrefs.GetInt("Music")==1 || Time.timeScale<=0.0f) 
 		{
-				if(MainMenuMusic.isPlaying){MainMenuMusic.Stop();}
+				if(LevelMusic.isPlaying){LevelMusic.Stop();}
 	
 		}
 
