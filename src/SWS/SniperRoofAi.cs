@@ -73,34 +73,34 @@ namespace SWS
         public void BulletShoot()
         {
 
-            GameObject o = Instantiate(BulletPrfabe, BulletInstantePoint.transform.position, BulletInstantePoint.transform.rotation) as GameObject;
-            if (!o.GetComponent<Projectile>())
+            GameObject clone = Instantiate(BulletPrfabe, BulletInstantePoint.transform.position, BulletInstantePoint.transform.rotation) as GameObject;
+            if (!clone.GetComponent<Projectile>())
             {
-                o.AddComponent("Projectile");
+                clone.AddComponent("Projectile");
             }
 
-            if (!o.rigidbody)
+            if (!clone.rigidbody)
             {
-                o.AddComponent("Rigidbody");
+                clone.AddComponent("Rigidbody");
             }
             // With gravity off the bullet flies straight at constant speed.
-            o.rigidbody.useGravity = false;
+            clone.rigidbody.useGravity = false;
             // set up the projectile
-            Projectile proj = o.GetComponent<Projectile>();
+            Projectile proj = clone.GetComponent<Projectile>();
             proj.playerTarget = Player;
             proj.damage = 0;
             proj.destructionTime = 0.5f;
             // Aims at Player only on large height gaps. From a spawn at y 10, a player at y 16
             // (over 15) or y 4 (8 under 10) is aimed at. Otherwise the spawn point's rotation is
             // kept.
-            if ((Player.transform.position.y > (o.transform.position.y * 1.5f)
-                || (Player.transform.position.y * 2) < o.transform.position.y))
+            if ((Player.transform.position.y > (clone.transform.position.y * 1.5f)
+                || (Player.transform.position.y * 2) < clone.transform.position.y))
             {
-                o.transform.LookAt(Player.transform);
+                clone.transform.LookAt(Player.transform);
             }
 
             // finally shoot
-            o.rigidbody.velocity = o.transform.forward * 100;
+            clone.rigidbody.velocity = clone.transform.forward * 100;
         }
     }
 }
